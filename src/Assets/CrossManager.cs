@@ -115,6 +115,8 @@ public class CrossManager : MonoBehaviour
 
                 if (string.IsNullOrEmpty(picture.error) && picture.texture != null)
                 {
+                    miniIcon.texture = picture.texture;
+                    iconText.text = reklamVerisi.yazi;
                 }
             }
             else
@@ -131,6 +133,11 @@ public class CrossManager : MonoBehaviour
 
     public void ShowAd()
     {
+        iconParentForDisable.SetActive(false);
+        if (adImage != null)
+        {
+            ShowAd(adImage, url);
+        }
     }
 
     public void ShowAd(Texture2D picture, string url)
