@@ -19,7 +19,7 @@ public class GameTests
             File.Copy(Path.Combine(AppContext.BaseDirectory, picture), Path.Combine(folder, picture));
         }
         string url = "http://127.0.0.1:5081";
-        new Thread(() => Assembly.Load("AdServer").EntryPoint.Invoke(null, new object[] { new[] { "--urls", url, "--ads", folder } })).Start();
+        new Thread(() => Assembly.Load("AdServer").EntryPoint.Invoke(null, new object[] { new[] { "--urls", url, "--ads", folder } })) { IsBackground = true }.Start();
         HttpClient.DefaultProxy = new WebProxy(url);
         while (new WWW(url).error?.Contains("refused") == true)
         {
