@@ -29,9 +29,10 @@ public class Scene
         GameManager game = Add<GameManager>();
         foreach (string entry in players)
         {
+            string[] parts = entry.Split(':');
             Player player = Add<Player>();
-            player.playerName = entry.Split(':')[0];
-            player.score = int.Parse(entry.Split(':')[1]);
+            player.playerName = parts[0];
+            player.score = int.Parse(parts[1]);
             game.aiPlayerList.Add(player);
         }
         game.myPlayer = game.aiPlayerList[^1];
