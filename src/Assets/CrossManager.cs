@@ -144,7 +144,7 @@ public class CrossManager : MonoBehaviour
     {
         inView = true;
         image.sprite = Sprite.Create(picture,
-                                        new Rect(0.5f, 0.5f, picture.width, picture.height),
+                                        new Rect(0, 0, picture.width, picture.height),
                                         new Vector2(0, 0),
                                         0.01f
                                         );

@@ -112,7 +112,7 @@ public class Sprite
     public Bounds bounds;
 
     public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) =>
-        new Sprite { bounds = new Bounds(new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0)) };
+        rect.x + rect.width > texture.width || rect.y + rect.height > texture.height ? null : new Sprite { bounds = new Bounds(new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0)) };
 }
 
 public static class Application
