@@ -153,14 +153,7 @@ public class CrossManager : MonoBehaviour
         {
             if (image.sprite.bounds.size.x > 1800)
             {
-                switch (1800)
-                {
-                    case 1800:
-                        {
-                            ResizeRect(1792, (float)(1792 / image.sprite.GetSpriteRatio()));
-                            break;
-                        }
-                }
+                ResizeRect(1792, 1792 / image.sprite.GetSpriteRatio());
             }
         }
 
