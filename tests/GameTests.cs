@@ -4,26 +4,28 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One class: the engine stand-in's state is static, so tests run in turn.
+// One class: the engine stand-in's state is static, so the tests run in turn.
 public class GameTests
 {
     const string Published = "{'url':'https://apps.example/game','banner':'banner.png','yayinDurum':'true','icon':'icon.png','yazi':'Play now!'}";
-    static readonly string ads = Directory.CreateTempSubdirectory().FullName;
+    static readonly string ads;
 
     // The ad server stand-in serves a temporary folder as every request's proxy.
     static GameTests()
     {
+        string folder = Directory.CreateTempSubdirectory().FullName;
         foreach (string picture in new[] { "banner.png", "icon.png" })
         {
-            File.Copy(Path.Combine(AppContext.BaseDirectory, picture), Path.Combine(ads, picture));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, picture), Path.Combine(folder, picture));
         }
         string url = "http://127.0.0.1:5081";
-        new Thread(args => Assembly.Load("AdServer").EntryPoint.Invoke(null, new[] { args })) { IsBackground = true }.Start(new[] { "--urls", url, "--ads", ads });
+        new Thread(() => Assembly.Load("AdServer").EntryPoint.Invoke(null, new object[] { new[] { "--urls", url, "--ads", folder } })) { IsBackground = true }.Start();
         HttpClient.DefaultProxy = new WebProxy(url);
         while (new WWW(url).error?.Contains("refused") == true)
         {
             Thread.Sleep(100);
         }
+        ads = folder;
     }
 
     static CrossManager Load(string ad, GameStates state = GameStates.MENU)
